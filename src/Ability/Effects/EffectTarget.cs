@@ -1,0 +1,6 @@
+namespace RensaNix.CatRun.Ability.Effects
+{
+    public enum EffectTarget
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace RensaNix.CatRun.Dice
+{
+    public enum DiceLoaderType
+    {
+    }
+}
