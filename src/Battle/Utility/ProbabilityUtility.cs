@@ -11,19 +11,19 @@ namespace RensaNix.CatRun.Battle.Utility
         /// <returns></returns>
         public static string GetProbabilityDescription(float probability)
         {
-            if (probability<=0.2)
+            if (probability<=0.2f)
             {
                 return "略微";
             }
-            else if (probability<=0.4)
+            else if (probability<=0.4f)
             {
                 return "小幅";
             }
-            else if (probability<=0.6)
+            else if (probability<=0.6f)
             {
                 return "中幅";
             }
-            else if (probability<=0.8)
+            else if (probability<=0.8f)
             {
                 return "大幅";
             }
