@@ -7,6 +7,7 @@ using RensaNix.CatRun.UI.Widget;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using static RensaNix.CatRun.Example.Scene;
 
 namespace RensaNix.CatRun.Example
 {
@@ -108,23 +109,6 @@ namespace RensaNix.CatRun.Example
             Host.Run(0.6f);
             Console.WriteLine("UITotalPointText count to 40, then to 100: {0}, highlight {1} alpha {2}, root {3}",
                 totalLabel.text, highlightSprite.gameObject.activeSelf, highlightSprite.color.a, total.Root.name);
-        }
-
-        private static GameObject Child(GameObject parent, string name)
-        {
-            var child = new GameObject(name);
-            child.transform.SetParent(parent.transform);
-            return child;
-        }
-
-        private static Animator AnimatorChild(GameObject parent, string clipName, float length)
-        {
-            var animator = Child(parent, "Animator").AddComponent<Animator>();
-            animator.runtimeAnimatorController = new RuntimeAnimatorController
-            {
-                animationClips = new[] { new AnimationClip { name = clipName, length = length } }
-            };
-            return animator;
         }
     }
 }

@@ -225,7 +225,7 @@ namespace UnityEngine.UI
 
         private void Evaluate()
         {
-            if (gameObject != null && gameObject.activeInHierarchy)
+            if (gameObject.activeInHierarchy)
             {
                 DoStateTransition(CurrentState, false);
             }
