@@ -263,12 +263,10 @@ namespace UnityEngine
 
         private static void Deserialize(Component component, string name, object value)
         {
-            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic |
-                                       BindingFlags.DeclaredOnly;
             for (var type = component.GetType(); type != null; type = type.BaseType)
             {
-                var field = type.GetField(name, flags);
-                var property = type.GetProperty(name, flags);
+                var field = type.GetField(name, Component.DeclaredMembers);
+                var property = type.GetProperty(name, Component.DeclaredMembers);
                 if (field != null)
                 {
                     field.SetValue(component, value);
@@ -355,6 +353,12 @@ namespace UnityEngine
 
     public class Component : Object
     {
+        /// <summary>
+        /// The members that one class declares, private ones too, as the engine looks them up.
+        /// </summary>
+        internal const BindingFlags DeclaredMembers = BindingFlags.Instance | BindingFlags.Public |
+                                                      BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+
         private bool _awake;
 
         public GameObject gameObject { get; internal set; }
@@ -400,11 +404,9 @@ namespace UnityEngine
         /// </summary>
         internal void SendMessage(string methodName)
         {
-            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic |
-                                       BindingFlags.DeclaredOnly;
             for (var type = GetType(); type != typeof(Component); type = type.BaseType)
             {
-                var method = type.GetMethod(methodName, flags, null, Type.EmptyTypes, null);
+                var method = type.GetMethod(methodName, DeclaredMembers, null, Type.EmptyTypes, null);
                 if (method != null)
                 {
                     try
