@@ -1,6 +1,6 @@
 // Stand-in for Unity's UI (UnityEngine.UI, UnityEngine.EventSystems), not Unity's code: graphics
 // with a colour and a canvas renderer tint, and a Selectable that takes pointer events, works out
-// its state and, with Color Tint, fades its target graphic's tint to that state's colour.
+// its state (a pointer down selects it until another is selected) and, with Color Tint, fades its target graphic's tint to that state's colour.
 using DG.Tweening;
 using UnityEngine.EventSystems;
 
@@ -98,6 +98,7 @@ namespace UnityEngine.UI
         public Color normalColor;
         public Color highlightedColor;
         public Color pressedColor;
+        public Color selectedColor;
         public Color disabledColor;
         public float colorMultiplier;
         public float fadeDuration;
@@ -111,6 +112,7 @@ namespace UnityEngine.UI
                     normalColor = Color.white,
                     highlightedColor = new Color(0.9f, 0.9f, 0.9f, 1f),
                     pressedColor = new Color(0.7f, 0.7f, 0.7f, 1f),
+                    selectedColor = new Color(0.95f, 0.95f, 0.95f, 1f),
                     disabledColor = new Color(0.7f, 0.7f, 0.7f, 0.5f),
                     colorMultiplier = 1f,
                     fadeDuration = 0.1f
@@ -123,6 +125,7 @@ namespace UnityEngine.UI
     {
         public Sprite highlightedSprite;
         public Sprite pressedSprite;
+        public Sprite selectedSprite;
         public Sprite disabledSprite;
     }
 
@@ -131,12 +134,13 @@ namespace UnityEngine.UI
         public string normalTrigger = "Normal";
         public string highlightedTrigger = "Highlighted";
         public string pressedTrigger = "Pressed";
+        public string selectedTrigger = "Selected";
         public string disabledTrigger = "Disabled";
     }
 
     /// <summary>
-    /// Disabled while not interactable, else Pressed while the pointer is down, else Highlighted
-    /// while it is inside, else Normal. Every change calls DoStateTransition.
+    /// Disabled while not interactable, else Pressed while the pointer is down, else Selected while
+    /// it is the selected one, else Highlighted while the pointer is inside, else Normal. Every change calls DoStateTransition.
     /// </summary>
     public class Selectable : UIBehaviour, IPointerEnterHandler, IPointerExitHandler, IPointerDownHandler,
         IPointerUpHandler
@@ -154,9 +158,11 @@ namespace UnityEngine.UI
             Normal,
             Highlighted,
             Pressed,
+            Selected,
             Disabled
         }
 
+        private static Selectable _selected;
         private bool _interactable = true;
         private bool _pointerInside;
         private bool _pointerDown;
@@ -183,6 +189,7 @@ namespace UnityEngine.UI
             {
                 return !_interactable ? SelectionState.Disabled
                     : _pointerDown ? SelectionState.Pressed
+                    : _selected == this ? SelectionState.Selected
                     : _pointerInside ? SelectionState.Highlighted
                     : SelectionState.Normal;
             }
@@ -197,6 +204,10 @@ namespace UnityEngine.UI
         {
             _pointerInside = false;
             _pointerDown = false;
+            if (_selected == this)
+            {
+                _selected = null;
+            }
         }
 
         public void OnPointerEnter(PointerEventData eventData)
@@ -214,6 +225,12 @@ namespace UnityEngine.UI
         public void OnPointerDown(PointerEventData eventData)
         {
             _pointerDown = true;
+            var previous = _selected;
+            _selected = this;
+            if (previous != null && previous != this)
+            {
+                previous.Evaluate();
+            }
             Evaluate();
         }
 
@@ -242,6 +259,7 @@ namespace UnityEngine.UI
             }
             var color = state == SelectionState.Disabled ? colors.disabledColor
                 : state == SelectionState.Pressed ? colors.pressedColor
+                : state == SelectionState.Selected ? colors.selectedColor
                 : state == SelectionState.Highlighted ? colors.highlightedColor
                 : colors.normalColor;
             targetGraphic.CrossFadeColor(color * colors.colorMultiplier, instant ? 0f : colors.fadeDuration, true, true);

@@ -100,8 +100,8 @@ namespace RensaNix.CatRun.Tests
             {
                 targetGraphic = buttonObject.AddComponent<Image>(), ExternalGraphics = new List<Graphic> { icon }
             });
-            var states = new Action[] { () => button.OnPointerEnter(null), () => button.OnPointerDown(null), () => button.interactable = false };
-            var colors = new[] { button.colors.highlightedColor, button.colors.pressedColor, button.colors.disabledColor };
+            var states = new Action[] { () => button.OnPointerEnter(null), () => button.OnPointerDown(null), () => button.OnPointerUp(null), () => button.interactable = false };
+            var colors = new[] { button.colors.highlightedColor, button.colors.pressedColor, button.colors.selectedColor, button.colors.disabledColor };
             for (var i = 0; i < states.Length; i++)
             {
                 states[i]();

@@ -39,13 +39,18 @@ namespace RensaNix.CatRun.UI.Widget
                     targetSprite = spriteState.pressedSprite;
                     triggerName = animationTriggers.pressedTrigger;
                     break;
+                case SelectionState.Selected:
+                    targetColor = colors.selectedColor;
+                    targetSprite = spriteState.selectedSprite;
+                    triggerName = animationTriggers.selectedTrigger;
+                    break;
                 case SelectionState.Disabled:
                     targetColor = colors.disabledColor;
                     targetSprite = spriteState.disabledSprite;
                     triggerName = animationTriggers.disabledTrigger;
                     break;
                 default:
-                    // States outside the four listed fall back to black.
+                    // States outside the five listed fall back to black.
                     targetColor = Color.black;
                     targetSprite = null;
                     triggerName = string.Empty;
