@@ -1,6 +1,7 @@
 // Stand-in for Unity's UI (UnityEngine.UI, UnityEngine.EventSystems), not Unity's code: graphics
 // with a colour and a canvas renderer tint, and a Selectable that takes pointer events, works out
-// its state (a pointer down selects it until another is selected) and, with Color Tint, fades its target graphic's tint to that state's colour.
+// its state (a pointer down selects it until another is selected) and, with Color Tint, fades its
+// target graphic's tint to that state's colour.
 using DG.Tweening;
 using UnityEngine.EventSystems;
 
@@ -140,7 +141,8 @@ namespace UnityEngine.UI
 
     /// <summary>
     /// Disabled while not interactable, else Pressed while the pointer is down, else Selected while
-    /// it is the selected one, else Highlighted while the pointer is inside, else Normal. Every change calls DoStateTransition.
+    /// it is the selected one, else Highlighted while the pointer is inside, else Normal. Every change
+    /// calls DoStateTransition.
     /// </summary>
     public class Selectable : UIBehaviour, IPointerEnterHandler, IPointerExitHandler, IPointerDownHandler,
         IPointerUpHandler
