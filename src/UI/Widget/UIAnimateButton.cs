@@ -23,11 +23,6 @@ namespace RensaNix.CatRun.UI.Widget
                 return;
             }
 
-            if (_animator == null)
-            {
-                return;
-            }
-
             // Plays the state by name directly and returns nothing to wait on.
             _animator.Play(clipName);
         }
