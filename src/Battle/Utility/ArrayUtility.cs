@@ -50,12 +50,12 @@ namespace RensaNix.CatRun.Battle.Utility
         /// <returns></returns>
         public static T[] GetElements<T>(this T[] array, int[] indexs)
         {
-            T[] indexArr = new T[indexs.Length];
+            T[] elements = new T[indexs.Length];
             for (int i = 0; i < indexs.Length; i++)
             {
-                indexArr[i]= array[indexs[i]];
+                elements[i]= array[indexs[i]];
             }
-            return indexArr;
+            return elements;
         }
     }
 }
