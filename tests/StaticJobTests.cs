@@ -75,8 +75,8 @@ namespace RensaNix.CatRun.Tests
                     Assert.Equal(3, picked.Distinct().Count());
                     Assert.Subset(new HashSet<int>(list), new HashSet<int>(picked));
                 }
-                Assert.Equal(list, RandomUtility.Scrambl(list).OrderBy(x => x));
-                Assert.Equal(list, RandomUtility.Scrambl(readOnly).OrderBy(x => x));
+                Assert.Equal(list, RandomUtility.Scramble(list).OrderBy(x => x));
+                Assert.Equal(list, RandomUtility.Scramble(readOnly).OrderBy(x => x));
                 Assert.InRange(RandomUtility.RandomIntInFloat(), -100000, 99999);
                 RandomUtility.RandomInt();
             }

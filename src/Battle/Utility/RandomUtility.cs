@@ -59,7 +59,7 @@ namespace RensaNix.CatRun.Battle.Utility
         /// <param name="list"></param>
         /// <typeparam name="T"></typeparam>
         /// <returns></returns>
-        public static List<T> Scrambl<T>(List<T> list)
+        public static List<T> Scramble<T>(List<T> list)
         {
             List<T> result = new List<T>();
             foreach (var item in list)
@@ -71,7 +71,7 @@ namespace RensaNix.CatRun.Battle.Utility
             return result;
         }
 
-        public static List<T> Scrambl<T>(IReadOnlyList<T> list)
+        public static List<T> Scramble<T>(IReadOnlyList<T> list)
         {
             List<T> result = new List<T>();
             foreach (T item in list)
