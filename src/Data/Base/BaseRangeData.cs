@@ -13,10 +13,10 @@ namespace RensaNix.CatRun.Data.Base
         {
             var data = new BaseValueData();
             data.Id = Id;
-            data.Parameters = GetRamdomParameters();
+            data.Parameters = GetRandomParameters();
             return data;
         }
-        public float[] GetRamdomParameters()
+        public float[] GetRandomParameters()
         {
             // No ranges gives null, not an empty array.
             if (Parameters == null)
