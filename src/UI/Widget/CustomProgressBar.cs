@@ -49,15 +49,14 @@ namespace RensaNix.CatRun.UI.Widget
             // For example, 30 of 100 gives 0.3. Bar and text both tween over one second, and the
             // text counts from the previous value.
             float percent = 1f * Value / MaxValue;
-            var storeValue = lastValue;
             DOTween.To(() => _material.GetFloat(_barProperty), percentValue =>
             {
                 _material.SetFloat(_barProperty, percentValue);
             }, percent, 1);
-            DOTween.To(() => storeValue, newValue =>
+            DOTween.To(() => lastValue, newValue =>
             {
                 _textHp.text = string.Format("{0}/{1}", newValue, MaxValue);
-                storeValue = newValue;
+                lastValue = newValue;
             }, Value, 1);
         }
     }
