@@ -64,12 +64,12 @@ namespace RensaNix.CatRun.Battle.Utility
                 }
                 else if (aspect < _aspect3_2)
                 {
-                    // With the defaults, aspect 1.55 sits halfway from 3:2 to 16:10, giving (-45 +
-                    // -36.5) / 2 = -40.75.
                     position.z = GetMiddlePoint(aspect, _aspect27_20, DisZ2720, _aspect3_2, DisZ32);
                 }
                 else if (aspect < _aspect16_10)
                 {
+                    // With the defaults, aspect 1.55 sits halfway from 3:2 to 16:10, giving (-45 +
+                    // -36.5) / 2 = -40.75.
                     position.z = GetMiddlePoint(aspect, _aspect3_2, DisZ32, _aspect16_10, DisZ1610);
                 }
                 else if (aspect < _aspect16_9)
