@@ -479,15 +479,6 @@ namespace UnityEngine
     {
         private readonly Dictionary<string, float> _floats = new Dictionary<string, float>();
 
-        public Material()
-        {
-        }
-
-        public Material(Material source)
-        {
-            _floats = new Dictionary<string, float>(source._floats);
-        }
-
         public float GetFloat(string propertyName)
         {
             float value;
@@ -505,10 +496,8 @@ namespace UnityEngine
     {
         private Material _material;
 
-        public Material sharedMaterial { get; set; }
-
         /// <summary>
-        /// The renderer's own copy of its shared material, made on first use.
+        /// The renderer's own material, made on first use.
         /// </summary>
         public Material material
         {
@@ -516,8 +505,7 @@ namespace UnityEngine
             {
                 if (_material == null)
                 {
-                    _material = sharedMaterial == null ? new Material() : new Material(sharedMaterial);
-                    sharedMaterial = _material;
+                    _material = new Material();
                 }
                 return _material;
             }
@@ -547,14 +535,12 @@ namespace UnityEngine
     {
         private readonly string _name;
 
-        internal AnimatorStateInfo(string name, float length, float normalizedTime)
+        internal AnimatorStateInfo(string name, float normalizedTime)
         {
             _name = name;
-            this.length = length;
             this.normalizedTime = normalizedTime;
         }
 
-        public float length { get; private set; }
         public float normalizedTime { get; private set; }
 
         public bool IsName(string name)
@@ -586,7 +572,7 @@ namespace UnityEngine
                 ? null
                 : runtimeAnimatorController.animationClips.FirstOrDefault(c => c.name == _state);
             var length = clip == null ? 0f : clip.length;
-            return new AnimatorStateInfo(_state, length, length > 0f ? (Time.time - _startTime) / length : 1f);
+            return new AnimatorStateInfo(_state, length > 0f ? (Time.time - _startTime) / length : 1f);
         }
     }
 }
