@@ -251,11 +251,12 @@ namespace UnityEngine.UI
         }
 
         /// <summary>
-        /// With Color Tint, fades targetGraphic to the state's colour times colorMultiplier.
+        /// With Color Tint, fades targetGraphic to the state's colour times colorMultiplier. Called
+        /// only while active: from OnEnable and from Evaluate.
         /// </summary>
         protected virtual void DoStateTransition(SelectionState state, bool instant)
         {
-            if (!gameObject.activeInHierarchy || transition != Transition.ColorTint || targetGraphic == null)
+            if (transition != Transition.ColorTint || targetGraphic == null)
             {
                 return;
             }
